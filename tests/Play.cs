@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -30,6 +31,22 @@ public static class Play
     public static GameObject Object(string name)
     {
         return Engine.Objects.First(o => o.name == name);
+    }
+
+    /// <summary>
+    /// The scenes that loaded, in order.
+    /// </summary>
+    public static List<string> Loads(string printed)
+    {
+        return printed.Split('\n').Where(l => l.StartsWith("scene: ")).Select(l => l.Substring(7).Trim()).ToList();
+    }
+
+    /// <summary>
+    /// The button has been tweened onto the screen.
+    /// </summary>
+    public static void AssertOnScreen(string button = "next")
+    {
+        Assert.InRange(Object(button).transform.localPosition.x, 3.6f, 4.2f);
     }
 
     private static string Capture(Action act)
