@@ -20,8 +20,15 @@ public static class Scenes
         Engine.AddScene("Scene6", Scene6);
         Engine.AddScene("Scene7", Scene7);
         Engine.AddScene("Scene8", Scene8);
-        for (int n = 9; n <= 17; n++)
-            Engine.AddScene("Scene" + n, () => { });
+        Engine.AddScene("Scene9", Scene9);
+        Engine.AddScene("Scene10", Scene10);
+        Engine.AddScene("Scene11", Scene11);
+        Engine.AddScene("Scene12", Scene12);
+        Engine.AddScene("Scene13", Scene13);
+        Engine.AddScene("Scene14", Scene14);
+        Engine.AddScene("Scene15", Scene15);
+        Engine.AddScene("Scene16", Scene16);
+        Engine.AddScene("Scene17", Scene17);
     }
 
     private static void HomePage1()
@@ -164,6 +171,100 @@ public static class Scenes
         Scripts<Scene8>(stage, Make("basket"));
         for (int i = 1; i <= 6; i++)
             Draggable("rub" + i, "rub");
+        Next("next", stage, "nxtscene");
+    }
+
+    private static void Scene9()
+    {
+        var stage = Make("Scene9");
+        Scripts<Scene9>(stage, Off(Make("machine")));
+        for (int i = 1; i <= 5; i++)
+            Off(Draggable("rub" + i, "rub"));
+        Button("wheel1", stage, "wheelbtn1");
+        Button("btnObject", stage, "onbtn", false);
+        Button("wheel2", stage, "wheelbtn2", false);
+        Next("next", stage, "nxtscene");
+        Hide("s9hand2", "s9hand3", "s9hand4", "onbtn2");
+    }
+
+    private static void Scene10()
+    {
+        var stage = Make("Scene10");
+        Scripts<Scene10>(stage, Off(Draggable("s10machine")), Off(Draggable("pencutter")));
+        Make("wood");
+        Make("dot1", "dot");
+        Next("next", stage, "nxtscene");
+        Hide("s10hand1", "s10hand2");
+    }
+
+    /// <summary>
+    /// Glue, hammer and rods: glue onto the wood, the machine handle, the hammer, then the rods
+    /// into the box.
+    /// </summary>
+    private static void Scene11()
+    {
+        var stage = Make("Scene11");
+        Scripts<Scene11>(stage, Make("wood"), Off(Draggable("glue")), Make("boxObject"));
+        Make("machinehandle");
+        Off(Draggable("hammer"), Draggable("iron1", "rod"), Draggable("iron2", "rod"), Draggable("boltObject", "rod"));
+        Draggable("hammer2", "rod");
+        Make("dot1", "dot");
+        Button("onbtn", stage, "onbtn", false);
+        Next("next", stage, "nxtscene");
+        Hide("s11hand1", "s11hand2", "s11hand3", "s11hand4", "s11hand5", "handle2");
+    }
+
+    private static void Scene12()
+    {
+        var stage = Make("Scene12");
+        Scripts<Scene12>(stage, Make("batpiece"));
+        Off(Draggable("s12machine"));
+        Next("next", stage, "nxtscene");
+        Hide("s12hand1");
+    }
+
+    private static void Scene13()
+    {
+        var stage = Make("Scene13");
+        stage.AddComponent<Scene13>();
+        Button("onbtn", stage, "onbtn", false);
+        Next("next", stage, "nxtscene");
+        Hide("s13hand1", "ruber");
+    }
+
+    private static void Scene14()
+    {
+        var stage = Make("Scene14");
+        stage.AddComponent<Scene14>();
+        Button("onbtn2", stage, "onbtn", false);
+        Next("next", stage, "nxtscene");
+        Hide("s14hand1", "stamp");
+    }
+
+    private static void Scene15()
+    {
+        var stage = Make("Scene15");
+        Scripts<Scene15>(stage, Off(Make("Scanner")));
+        Make("batObject", "bat");
+        Button("onbtn", stage, "onbtn", false);
+        Button("offbtn", stage, "offbtn");
+        Next("next", stage, "nxtscene");
+        Hide("s15hand1");
+    }
+
+    private static void Scene16()
+    {
+        var stage = Make("Scene16");
+        stage.AddComponent<Scene16>();
+        Next("next", stage, "nextbtn");
+    }
+
+    private static void Scene17()
+    {
+        var stage = Make("Scene17");
+        Scripts<Scene17>(stage, Make("trail"));
+        for (int k = 1; k <= 3; k++)
+            Draggable("pack" + k, "pack");
         Next("next", stage, "nxtscene");
     }
 
