@@ -1,7 +1,6 @@
 // The start: a small player program that does Unity's part for the game's scripts. It loads a scene,
 // then reads the player's actions from standard input, one a line, and runs a frame after each.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;

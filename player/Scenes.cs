@@ -88,8 +88,7 @@ public static class Scenes
     {
         var collider = Off(Make("colliderObject"));
         Make("treecol", parent: collider).SetActive(false);
-        var trees = Enumerable.Range(0, 3).Select(k => Make("tree" + k, "tree")).ToList();
-        trees.ForEach(tree => tree.SetActive(false));
+        var trees = Trees();
         var stage = Make("Scene2");
         foreach (var script in Scripts<Scene2>(stage, Off(Make("greenlaser")), collider))
             script.listoftree.AddRange(trees);
@@ -111,8 +110,7 @@ public static class Scenes
 
     private static void Scene4()
     {
-        var trees = Enumerable.Range(0, 3).Select(k => Make("tree" + k, "tree")).ToList();
-        trees.ForEach(tree => tree.SetActive(false));
+        var trees = Trees();
         var stage = Make("Scene4");
         foreach (var script in Scripts<Scene4>(stage, Off(Make("Scanner"))))
             script.listoftree.AddRange(trees);
@@ -281,6 +279,17 @@ public static class Scenes
         var piece = Make(name, tag, parent);
         piece.AddComponent<Drag>();
         return piece;
+    }
+
+    /// <summary>
+    /// tree0 to tree2, tagged tree; the stage's Awake shows the one for its round.
+    /// </summary>
+    private static GameObject[] Trees()
+    {
+        var trees = Enumerable.Range(0, 3).Select(k => Make("tree" + k, "tree")).ToArray();
+        foreach (var tree in trees)
+            tree.SetActive(false);
+        return trees;
     }
 
     private static T[] Scripts<T>(params GameObject[] holders) where T : MonoBehaviour, new()

@@ -90,12 +90,12 @@ namespace UnityEngine
                 if (b.gameObject.activeInHierarchy && b.gameObject.components.Contains(b))
                     Send(b, "Update", null);
             }
-            foreach (var call in calls.Where(Due).ToList())
+            foreach (var call in calls.Where(c => Due(c.due)).ToList())
             {
                 calls.Remove(call);
                 Send(call.owner, call.method, null);
             }
-            foreach (var routine in routines.Where(Due).ToList())
+            foreach (var routine in routines.Where(r => Due(r.due)).ToList())
             {
                 if (routines.Contains(routine))
                     Advance(routine);
@@ -215,14 +215,9 @@ namespace UnityEngine
             routine.due = now + (wait == null ? Time.deltaTime / 2 : wait.seconds);
         }
 
-        private static bool Due(Routine routine)
+        private static bool Due(double due)
         {
-            return routine.due <= now + 1e-6;
-        }
-
-        private static bool Due(Call call)
-        {
-            return call.due <= now + 1e-6;
+            return due <= now + 1e-6;
         }
 
         private static IEnumerable<MonoBehaviour> Live()
