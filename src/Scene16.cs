@@ -55,6 +55,7 @@ public class Scene16 : MonoBehaviour {
 
     public void nextbtn()
     {
+        GameObject.Find("next").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("hit").GetComponent<ParticleSystem>().Play();
 
         GameObject.Find("truck moving (1)").GetComponent<AudioSource>().Play();

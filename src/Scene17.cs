@@ -48,8 +48,8 @@ public class Scene17 : MonoBehaviour {
       
         Debug.Log("i m in nxtscene");
         count = 0;
-        // SceneNumber is set to 17 here.
-        LoadingScene.SceneNumber = 17;
+        // 18 opens the end screen, HomePage.
+        LoadingScene.SceneNumber = 18;
         Application.LoadLevel("LoadingScene");
     }
 
@@ -70,7 +70,7 @@ public class Scene17 : MonoBehaviour {
         
 
             // For example, the third pack lands at y = -0.42 + 0.10 = -0.32.
-            iTween.MoveTo(other.gameObject, iTween.Hash("x", -0.64f, "y", -0.42f  + i, "islocal", true, "time", 0.5f, "easetype", "linear", "onComplete", "tyrestop", "onCompleteTarget", this.gameObject));
+            iTween.MoveTo(other.gameObject, iTween.Hash("x", -0.64f, "y", -0.42f  + i, "islocal", true, "time", 0.5f, "easetype", "linear"));
             
             i +=0.05f;
             count++;

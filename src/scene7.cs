@@ -146,8 +146,8 @@ public class Scene7 : MonoBehaviour {
 
 			GameObject.Find("gumparticle01").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("gumparticle02").GetComponent<ParticleSystem>().Play();
-			// Scales "liquied2" down to zero, so the liquid empties whichever bottle was poured.
-			iTween.ScaleTo(GameObject.Find("liquied2"),iTween.Hash("scale",new Vector3(0,0,1),"speed",0.3f,"easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
+			// Scales "liquied"+x down to zero, so the poured bottle's liquid empties.
+			iTween.ScaleTo(GameObject.Find("liquied"+x),iTween.Hash("scale",new Vector3(0,0,1),"speed",0.3f,"easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
 			GameObject.Find("sparkle sound - click (1)").GetComponent<AudioSource>().Play();
 			yield return new WaitForSeconds(5);
 			GameObject.Find("gumparticle1"+x).GetComponent<ParticleSystem>().Stop();

@@ -141,6 +141,7 @@ public class FactoryTests
     public void Scene7TurnsTheWheelsAndPours()
     {
         Play.Start("Scene7", "tap wheel1", "tap wheel2", "drag 1bottle boxcollider", "wait 9");
+        Assert.Equal(0, Play.Object("liquied1").transform.localScale.x);
         Assert.True(Play.Object("wheel3").GetComponent<tk2dButton>().enabled);
         Play.Then("tap wheel3", "wait 2.5");
         Play.AssertOnScreen();

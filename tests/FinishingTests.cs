@@ -117,7 +117,7 @@ public class FinishingTests
     }
 
     [Fact]
-    public void Scene17PacksThreeAndLoadsItselfAgain()
+    public void Scene17PacksThreeForTheEndScreen()
     {
         Play.Start("Scene17", "drag pack1 trail", "wait 1.5", "drag pack2 trail", "wait 1.5");
         Assert.Equal(10, Play.Object("next").transform.localPosition.x);
@@ -126,7 +126,7 @@ public class FinishingTests
 
         var printed = Play.Then("tap next", "wait 8");
 
-        Assert.Equal(17, LoadingScene.SceneNumber);
-        Assert.Equal(new[] { "LoadingScene", "Scene17" }, Play.Loads(printed));
+        Assert.Equal(18, LoadingScene.SceneNumber);
+        Assert.Equal(new[] { "LoadingScene", "HomePage" }, Play.Loads(printed));
     }
 }
