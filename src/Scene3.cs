@@ -28,7 +28,7 @@ public class Scene3 : MonoBehaviour
 		if (value==3) {
 			value++;
 			iTween.MoveTo(GameObject.Find("next"),iTween.Hash("x",3.7f,"islocal",true,"time",1,"easetype",iTween.EaseType.easeInExpo));
-			iTween.ScaleTo(GameObject.Find("next"),iTween.Hash("scale",new Vector3(1.6f,1.6f,(float)1),"speed",0.8f,"looptype","pingpong","easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
+			iTween.ScaleTo(GameObject.Find("next"),iTween.Hash("scale",new Vector3(1.6f,1.6f,1f),"speed",0.8f,"looptype","pingpong","easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
 		} 
 
 
@@ -40,7 +40,7 @@ public class Scene3 : MonoBehaviour
 	IEnumerator nxtscene(){
 		// Disabling the button first keeps a second press from starting another transition.
 		GameObject.Find("next").GetComponent<tk2dButton>().enabled=false;
-		iTween.ScaleTo(GameObject.Find("next"),iTween.Hash("scale",new Vector3(1.5f,1.5f,(float)1),"islocal",true));
+		iTween.ScaleTo(GameObject.Find("next"),iTween.Hash("scale",new Vector3(1.5f,1.5f,1f),"islocal",true));
 		GameObject.Find("sparkle (1)").GetComponent<AudioSource>().Play();
 		GameObject.Find("bigblast").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("spiral").GetComponent<ParticleSystem>().Play();
@@ -81,9 +81,9 @@ public class Scene3 : MonoBehaviour
 		// Only cap1 gets a collider here, since the trigger logic below acts only on cap1.
 		GameObject.Find("cap1").GetComponent<BoxCollider>().enabled=true;
 		
-		iTween.ScaleTo(GameObject.Find("tree1"),iTween.Hash("scale",new Vector3(1,1,(float)1),"speed",0.3f,"looptype","pingpong","easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
-		iTween.ScaleTo(GameObject.Find("tree1 (1)"),iTween.Hash("scale",new Vector3(1,1,(float)1),"speed",0.3f,"looptype","pingpong","easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
-		iTween.ScaleTo(GameObject.Find("tree1 (2)"),iTween.Hash("scale",new Vector3(1,1,(float)1),"speed",0.3f,"looptype","pingpong","easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
+		iTween.ScaleTo(GameObject.Find("tree1"),iTween.Hash("scale",new Vector3(1,1,1),"speed",0.3f,"looptype","pingpong","easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
+		iTween.ScaleTo(GameObject.Find("tree1 (1)"),iTween.Hash("scale",new Vector3(1,1,1),"speed",0.3f,"looptype","pingpong","easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
+		iTween.ScaleTo(GameObject.Find("tree1 (2)"),iTween.Hash("scale",new Vector3(1,1,1),"speed",0.3f,"looptype","pingpong","easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
 
 	}
 
@@ -98,7 +98,7 @@ public class Scene3 : MonoBehaviour
 			GameObject.Find("sparkle sound - click (1)").GetComponent<AudioSource>().Play();
 			GameObject.Find("Spiral_02.1.3 Portal").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("draging (1)").GetComponent<AudioSource>().Play();
-			iTween.ScaleTo(other.gameObject,iTween.Hash("scale",new Vector3(0.9f,0.8f,(float)1),"islocal",true));
+			iTween.ScaleTo(other.gameObject,iTween.Hash("scale",new Vector3(0.9f,0.8f,1f),"islocal",true));
 			GameObject.Find("s3hand2").GetComponent<SpriteRenderer>().enabled=false;
 			// Turned off for the whole pass so another tree cannot start an overlapping sequence.
 			GameObject.Find("cap1").GetComponent<BoxCollider>().enabled=false;

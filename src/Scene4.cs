@@ -62,7 +62,7 @@ public class Scene4 : MonoBehaviour
 		GameObject.Find("Scanner").GetComponent<Animator>().enabled=false;
 		GameObject.Find("greenlight").GetComponent<ParticleSystem>().Stop();
 		iTween.MoveTo(GameObject.Find("Scanner"),iTween.Hash("y",3.48f,"islocal",true,"time",2,"easetype","linear"));
-		iTween.RotateBy(GameObject.Find("Scanner"),iTween.Hash("z",(float)0,"islocal",true,"time",1,"easetype","linear"));
+		iTween.RotateBy(GameObject.Find("Scanner"),iTween.Hash("z",0f,"islocal",true,"time",1,"easetype","linear"));
 		// Pass 1 animates bathandle; passes 0 and 2 use batplate.
 		if (count==1) {
 			GameObject.Find("bathandle").GetComponent<Animator>().enabled=false;
@@ -73,7 +73,7 @@ public class Scene4 : MonoBehaviour
 		
 		yield return new WaitForSeconds(1);
 		iTween.MoveTo(GameObject.Find("next"),iTween.Hash("x",4.11f,"islocal",true,"time",2,"easetype",iTween.EaseType.easeInExpo));
-		iTween.ScaleTo(GameObject.Find("next"),iTween.Hash("scale",new Vector3(1.4f,1.4f,(float)1),"speed",0.8f,"looptype","pingpong","easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
+		iTween.ScaleTo(GameObject.Find("next"),iTween.Hash("scale",new Vector3(1.4f,1.4f,1f),"speed",0.8f,"looptype","pingpong","easetype", iTween.EaseType.easeInOutQuart,"islocal",true));
 		
 	}
 	
@@ -110,7 +110,7 @@ public class Scene4 : MonoBehaviour
 
 	public void nxtscene(){
 		GameObject.Find("next").GetComponent<tk2dButton>().enabled=false;
-		iTween.ScaleTo(GameObject.Find("next"),iTween.Hash("scale",new Vector3(1.5f,1.5f,(float)1),"islocal",true));
+		iTween.ScaleTo(GameObject.Find("next"),iTween.Hash("scale",new Vector3(1.5f,1.5f,1f),"islocal",true));
 		GameObject.Find("sparkle (1)").GetComponent<AudioSource>().Play();
 		GameObject.Find("bigblast").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("spiral").GetComponent<ParticleSystem>().Play();
