@@ -14,10 +14,10 @@ public class Scene17 : MonoBehaviour {
     /// <summary>
     /// Vertical offset added to each placed pack, so packs stack 0.05 higher each time.
     /// </summary>
-    float i;
+    float offset;
     // Use this for initialization
     void Start () {
-        i = 0f;
+        offset = 0f;
         Camera.main.aspect = 1.5f;
         DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TopCenter);
         GameObject.Find("conveyor belt (1)").GetComponent<AudioSource>().Play();
@@ -70,9 +70,9 @@ public class Scene17 : MonoBehaviour {
         
 
             // For example, the third pack lands at y = -0.42 + 0.10 = -0.32.
-            iTween.MoveTo(other.gameObject, iTween.Hash("x", -0.64f, "y", -0.42f  + i, "islocal", true, "time", 0.5f, "easetype", "linear"));
+            iTween.MoveTo(other.gameObject, iTween.Hash("x", -0.64f, "y", -0.42f  + offset, "islocal", true, "time", 0.5f, "easetype", "linear"));
             
-            i +=0.05f;
+            offset +=0.05f;
             count++;
             // Packs 1 and 2 move the belt on to the next slot; the third shows the pulsing next
             // button.
