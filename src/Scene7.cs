@@ -6,7 +6,7 @@ public class Scene7 : MonoBehaviour {
 
 
 	/// <summary>
-	/// Counts the machine steps and bottles that are done; nothing in the code shown reads it.
+	/// Counts the machine steps and bottles that are done; nothing reads it.
 	/// </summary>
 	int count;
 	void Start () 
